@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class CloudSummon : MonoBehaviour
+{
+    public GameObject prefabCloud;
+    float Timer=0;
+    float Timee;
+    public PlayerController player;
+    // Update is called once per frame
+    void Update()
+    {
+        if (player.First == false)
+        {
+            Timer += 1f * Time.deltaTime;
+            if (Timer > Timee)
+            {
+                // The gap is 2 to 7 whole seconds. Timee starts at 0, so the first cloud spawns at
+                // once.
+                Timee = Random.Range(2, 8);
+                Instantiate(prefabCloud, transform);
+                prefabCloud.transform.position = new Vector3(16f, Random.Range(-2, 4), Random.Range(-2, 2));
+                Timer = 0f;
+            }
+        }
+    }
+}

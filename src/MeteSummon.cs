@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns meteors every 3 to 4 s once the score passes 300.
+/// </summary>
+public class MeteSummon : MonoBehaviour
+{
+    public GameObject _Mete;
+    private float timer;
+    private float timmer;
+    public UII _point;
+    public Transform parent;
+    public Eye _eye;
+    // Start is called before the first frame update
+    void Start()
+    {
+       
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+        timer += 1f * Time.deltaTime;
+        if(_point.point > 300)
+        {
+            Summon();
+            if(_point.point > 2000)
+            {
+                // Above 2000 points timer resets every frame, so no more meteors spawn.
+                timer = 0f;
+            }
+        }
+    }
+
+    private void Summon()
+    {
+        if (timer > timmer)
+        {
+            // Integer Range, so the interval is 3 or 4 seconds.
+            timmer = Random.Range(3, 5);
+            Instantiate(_Mete,parent);
+            // Moves the prefab after instantiating, so each new spawn uses the previous position.
+            _Mete.transform.position = new Vector2(Random.Range(-16,4), 8f);
+            timer = 0f;
+        }
+    }
+}
