@@ -52,12 +52,13 @@ public class PlayerController : MonoBehaviour
         // Movement only while alive; horizontal input still updates after death.
         if (Health > 0)
         {
+            isDeath = false;
             AfterJump();
             Jump();
             Dash();
             Move();
         }
-        // isDeath is never set true, so Death runs every frame while health is at or below zero.
+        // Death runs once each time health falls to zero or below.
         if (Health <= 0 && !isDeath)
         {
             Death();
@@ -80,7 +81,7 @@ public class PlayerController : MonoBehaviour
     }
     void AfterJump() {
         // && binds tighter than ||, so any click resets the run flag even after First is false.
-        if (Input.GetMouseButtonDown(0) || pInput.isjunp && First)
+        if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Space) && First || pInput.isjunp && First)
         {
             _anim.SetBool("IsRun",true);
             First = false;
@@ -112,6 +113,7 @@ public class PlayerController : MonoBehaviour
         _rb.velocity = new Vector2(HorizontalInput* Movespeed, _rb.velocity.y) ;
     }
     void Death() {
+        isDeath = true;
         _audiojump.PlayOneShot(_Death);
         // Slows the world to 5% speed; ThrowCoin and GameReset restore 1.
         Time.timeScale = 0.05f;

@@ -13,6 +13,7 @@ public class zhongfenOnhead : MonoBehaviour
     const int min = 1;
     public bool isShootCommand =false;
     public bool ShootBasketball = false;
+    public AudioClip[] clip;
     public GameObject head;
     public GameObject KunHead;
     public GameObject KunInkBar;
@@ -28,6 +29,9 @@ public class zhongfenOnhead : MonoBehaviour
         _player = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerController>();
         _inkbar = StonBar.GetComponent<SpriteRenderer>();
         _audio = GetComponent<AudioSource>();
+        // Plays the first clip on activation, so clip needs at least one entry.
+        _audio.PlayOneShot(clip[0]);
+        ShootBasketball = true;
     }
 
     // Update is called once per frame
