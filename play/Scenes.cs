@@ -83,7 +83,7 @@ public static class Scenes
         player.Movespeed = 5f;
         player.groundlayer = 1 << GroundLayer;
         player.jumpforce = 15f;
-        player.dashdistance = 3f;
+        player.dashdistance = 1f;
         player._Death = Clip("death");
         player._Hurt = Clip("hurt");
         player._ClipJump = Clip("jump");

@@ -56,9 +56,9 @@ public class Eye : MonoBehaviour
         Dash();
         if (_heath.Health <100f)
         {
-            // Health strictly between 98 and 100 marks entry to the second state, so the smoke
-            // spawns and the dash clock restarts.
-            if (_heath.Health > 98f)
+            // The first frame below 100 marks entry to the second state, so the smoke spawns once
+            // and the dash clock restarts.
+            if (_heath.Health > 98f && !isSecondState)
             {
                 _deathsmoke.transform.position = new Vector3(transform.position.x, transform.position.y, -6f);
                 Instantiate(_deathsmoke);
