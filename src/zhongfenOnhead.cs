@@ -19,6 +19,7 @@ public class zhongfenOnhead : MonoBehaviour
     public GameObject KunInkBar;
     public GameObject StonBar;
     private SpriteRenderer _inkbar;
+    private Sprite _stonSprite;
 
     public AudioClip _Shiftsound;
     public AudioClip _TransAlterSound;
@@ -28,6 +29,7 @@ public class zhongfenOnhead : MonoBehaviour
         _Anim = GetComponent<Animator>();
         _player = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerController>();
         _inkbar = StonBar.GetComponent<SpriteRenderer>();
+        _stonSprite = _inkbar.sprite;
         _audio = GetComponent<AudioSource>();
         // Plays the first clip on activation, so clip needs at least one entry.
         _audio.PlayOneShot(clip[0]);
@@ -114,6 +116,6 @@ public class zhongfenOnhead : MonoBehaviour
         head.SetActive(true);
         KunHead.SetActive(false);
         ShootBasketball = false;
-        _inkbar.sprite = StonBar.GetComponent<SpriteRenderer>().sprite;
+        _inkbar.sprite = _stonSprite;
     }
 }
