@@ -7,10 +7,10 @@ using Xunit;
 public class JobTests
 {
     [Fact]
-    public void Job01_AClickStartsTheRun()
+    public void Job01_SpaceOrAClickStartsTheRun()
     {
         Game.Load(start: false);
-        Game.Do("click", "wait 1.1");
+        Game.Do("key Space", "wait 1.1");
         Assert.True(Game.Get<Rigidbody2D>("Player").simulated);
         foreach (string line in new[] { "anim Main Camera Enlarge true", "sound music on Intro", "anim Player IsRun true", "- Menu", "on Score" })
             Assert.True(Game.Saw(line), line);
@@ -228,6 +228,7 @@ public class JobTests
         eye.Health = 100.5f;
         Game.Aim("Eye");
         Game.Do("wait 0.5", "up GunStick 0 0");
+        Assert.Equal(100.5f - 1.5f * Game.Count("sound eyehurt on Eye"), eye.Health);
         Assert.Equal(1, Game.Count("+ Smoke(Clone)"));
         Assert.True(Game.Get<Eye>("Eye").isSecondState && Game.Saw("anim Eye IsSecondState true"));
         eye.Health = 0.5f;
