@@ -135,8 +135,9 @@ public static class Scenes
         // The menu and the intro that starts the run.
         GameObject menu = Obj("Menu", 0f, 0f);
         menu.AddComponent<Animator>();
-        Obj("Intro", 0f, 0f).AddComponent<AudioSource>();
-        Intro intro = Engine.Named("Intro").AddComponent<Intro>();
+        GameObject introObject = Obj("Intro", 0f, 0f);
+        introObject.AddComponent<AudioSource>();
+        Intro intro = introObject.AddComponent<Intro>();
         intro._amim = menu.GetComponent<Animator>();
         intro._camAni = camera;
         intro._meun = menu;
@@ -147,8 +148,9 @@ public static class Scenes
         UII score = Obj("Score", 0f, 4.5f).AddComponent<UII>();
         score.gameObject.AddComponent<Text>();
         score.first = player;
-        Obj("Health", -7f, 4.5f).AddComponent<Text>();
-        Engine.Named("Health").AddComponent<HealthUI>();
+        GameObject health = Obj("Health", -7f, 4.5f);
+        health.AddComponent<Text>();
+        health.AddComponent<HealthUI>();
         Image bar = Obj("HealthBar", -4f, 4.5f).AddComponent<Image>();
         Image fade = Obj("HealthFade", -4f, 4.5f).AddComponent<Image>();
         GameObject resetButton = Obj("ResetButton", 2f, 0f);
@@ -156,10 +158,11 @@ public static class Scenes
         ui._barinside = bar;
         ui._barfade = fade;
         ui.ResetButton = resetButton;
-        ui.UIS = new[] { score.gameObject, bar.gameObject, fade.gameObject, Engine.Named("Health"), Obj("Continue", 0f, 0f), Obj("CoinButton", -2f, 0f), resetButton };
+        ui.UIS = new[] { score.gameObject, bar.gameObject, fade.gameObject, health, Obj("Continue", 0f, 0f), Obj("CoinButton", -2f, 0f), resetButton };
         ui.gameObject.AddComponent<Reset>();
-        Obj("Coins", 6f, 4.5f).AddComponent<Text>();
-        Engine.Named("Coins").AddComponent<FinalCount>().Uii = ui;
+        GameObject coins = Obj("Coins", 6f, 4.5f);
+        coins.AddComponent<Text>();
+        coins.AddComponent<FinalCount>().Uii = ui;
 
         // The world that scrolls by.
         Obj("Mountains", 0f, -8f).AddComponent<Mountains>()._player = player;
@@ -252,10 +255,12 @@ public static class Scenes
             headScript.parentl = attack;
             headScript.flame = flame;
         }
-        Obj("HitSound", 0f, 0f).AddComponent<AudioSource>();
-        Engine.Named("HitSound").AddComponent<HitSound>()._audioclip = Clips("hit1", "hit2");
+        GameObject hitSound = Obj("HitSound", 0f, 0f);
+        hitSound.AddComponent<AudioSource>();
+        hitSound.AddComponent<HitSound>()._audioclip = Clips("hit1", "hit2");
 
-        GameObject tentacle = Obj("Chushou", 0f, 0f, Obj("ChushouPool", -8f, -4.5f).transform, "Enemy");
+        GameObject poolObject = Obj("ChushouPool", -8f, -4.5f);
+        GameObject tentacle = Obj("Chushou", 0f, 0f, poolObject.transform, "Enemy");
         Chushou chushou = tentacle.AddComponent<Chushou>();
         chushou.collider2ds = new PolygonCollider2D[3];
         for (int i = 0; i < 3; i++)
@@ -264,7 +269,7 @@ public static class Scenes
             chushou.collider2ds[i].isTrigger = true;
             chushou.collider2ds[i].points = new[] { new Vector2(-0.5f, i), new Vector2(0.5f, i), new Vector2(0f, i + 1.5f) };
         }
-        ChushouPool pool = Engine.Named("ChushouPool").AddComponent<ChushouPool>();
+        ChushouPool pool = poolObject.AddComponent<ChushouPool>();
         pool.chushou = tentacle;
         pool._point = score;
         pool.Whp = witherHealth;
@@ -306,8 +311,9 @@ public static class Scenes
         PeeshooterHealth cxkHealth = cxk.AddComponent<PeeshooterHealth>();
         cxkHealth.Health = 30f;
         cxkHealth._hurt = Clip("cxkhurt");
-        Obj("Kun", 0f, 0f).AddComponent<AudioSource>();
-        kun kunScript = Engine.Named("Kun").AddComponent<kun>();
+        GameObject kunObject = Obj("Kun", 0f, 0f);
+        kunObject.AddComponent<AudioSource>();
+        kun kunScript = kunObject.AddComponent<kun>();
         kunScript.cxk = cxk;
         kunScript._point = score;
         kunScript.audioClip = Clips("kunstart", "kundeath");

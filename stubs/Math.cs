@@ -28,7 +28,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0f) { }
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
         public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
@@ -94,6 +93,6 @@ namespace UnityEngine
         public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
     }
 
-    public enum KeyCode { None = 0, Space = 32, Mouse0 = 323 }
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+    public enum KeyCode { Space = 32, Mouse0 = 323 }
+    public enum ForceMode { VelocityChange = 2 }
 }
