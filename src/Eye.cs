@@ -56,8 +56,8 @@ public class Eye : MonoBehaviour
         Dash();
         if (_heath.Health <100f)
         {
-            // The first frame below 100 marks entry to the second state, so the smoke spawns once
-            // and the dash clock restarts.
+            // Entering the second state just under 100 health spawns the smoke once and restarts
+            // the dash clock.
             if (_heath.Health > 98f && !isSecondState)
             {
                 _deathsmoke.transform.position = new Vector3(transform.position.x, transform.position.y, -6f);
