@@ -25,8 +25,8 @@ public class CactusSummon : MonoBehaviour
                 // The gap before the next spawn is 0.7 to 2 seconds. RandomTime starts at 0, so
                 // the first spawn comes immediately.
                 RandomTime = Random.Range(0.7f, 2f);
-                Instantiate(cactus[Random.Range(0, cactus.Length)], parent);
-                cactus[Random.Range(0, cactus.Length)].transform.position = new Vector2(14f, -4.8f);
+                GameObject clone = Instantiate(cactus[Random.Range(0, cactus.Length)], parent);
+                clone.transform.position = new Vector2(14f, -4.8f);
                 Timmer = 0;
             }
         }

@@ -17,8 +17,8 @@ public class CloudSummon : MonoBehaviour
                 // The gap is 2 to 7 whole seconds. Timee starts at 0, so the first cloud spawns at
                 // once.
                 Timee = Random.Range(2, 8);
-                Instantiate(prefabCloud, transform);
-                prefabCloud.transform.position = new Vector3(16f, Random.Range(-2, 4), Random.Range(-2, 2));
+                GameObject cloud = Instantiate(prefabCloud, transform);
+                cloud.transform.position = new Vector3(16f, Random.Range(-2, 4), Random.Range(-2, 2));
                 Timer = 0f;
             }
         }

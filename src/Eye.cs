@@ -56,9 +56,8 @@ public class Eye : MonoBehaviour
         Dash();
         if (_heath.Health <100f)
         {
-            // Entering the second state just under 100 health spawns the smoke once and restarts
-            // the dash clock.
-            if (_heath.Health > 98f && !isSecondState)
+            // Entering the second state spawns the smoke once and restarts the dash clock.
+            if (!isSecondState)
             {
                 _deathsmoke.transform.position = new Vector3(transform.position.x, transform.position.y, -6f);
                 Instantiate(_deathsmoke);

@@ -39,9 +39,8 @@ public class MeteSummon : MonoBehaviour
         {
             // Integer Range, so the interval is 3 or 4 seconds.
             timmer = Random.Range(3, 5);
-            Instantiate(_Mete,parent);
-            // Moves the prefab after instantiating, so each new spawn uses the previous position.
-            _Mete.transform.position = new Vector2(Random.Range(-16,4), 8f);
+            GameObject mete = Instantiate(_Mete,parent);
+            mete.transform.position = new Vector2(Random.Range(-16,4), 8f);
             timer = 0f;
         }
     }

@@ -18,8 +18,8 @@ public class bosseye : MonoBehaviour
         {
             // The flag is cleared first, so the eye spawns only once after the score passes 1800.
             SummonBoss = false;
-            Instantiate(_eye);
-            _eye.transform.position=new Vector2(15f, 30f);
+            GameObject eye = Instantiate(_eye);
+            eye.transform.position=new Vector2(15f, 30f);
 
 
         }

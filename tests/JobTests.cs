@@ -216,14 +216,16 @@ public class JobTests
         Game.Score.point = 1801f;
         Game.Do("wait 0.1");
         Assert.Equal(1, Game.Count("+ EyeBoss(Clone)"));
+        Assert.True(Game.At("EyeBoss(Clone)").y > 20f);
         Assert.True(Game.Saw("sound eyeroar on Eye"));
         Game.Do("wait 4");
         Assert.True(Engine.Named("Eye").transform.localPosition.x < 0f);
         Assert.Equal(2, Game.Count("sound eyeroar on Eye"));
+        Game.Do("wait 0.3");
         Vector3 away = Game.At("Eye") - Game.At("Player");
         Vector3 right = Engine.Named("Eye").transform.right;
         Assert.True(right.x * away.x + right.y * away.y > 0f);
-        Game.Do("wait 2");
+        Game.Do("wait 1.7");
         EnemyHealth eye = Game.Get<EnemyHealth>("Eye");
         eye.Health = 100.5f;
         Game.Aim("Eye");
@@ -239,6 +241,13 @@ public class JobTests
         Game.Score.point = 1900f;
         Game.Do("wait 0.1");
         Assert.Equal(1, Game.Count("+ EyeBoss(Clone)"));
+        // One heavy hit from 100 straight below 98 still brings the smoke.
+        Game.Load(cacti: false);
+        Game.Score.point = 1801f;
+        Game.Do("wait 0.1");
+        Game.Get<EnemyHealth>("Eye").Health = 97f;
+        Game.Do("wait 0.1");
+        Assert.Equal(1, Game.Count("+ Smoke(Clone)"));
     }
 
     [Fact]
