@@ -5,14 +5,14 @@ public class BossAction : MonoBehaviour
     public Animator animator;
     public GameObject[] Attack;
     float timer;
-    float timer2;
+    float raxTimer;
     public Animator _rax;
     public WitherStormHealth healthe;
     // Start is called before the first frame update
     void Start()
     {
         timer =Time.time;
-        timer2 = Time.time;
+        raxTimer = Time.time;
     }
 
     // Update is called once per frame
@@ -74,11 +74,11 @@ public class BossAction : MonoBehaviour
     }
     void RaxSet(int a)
     {
-        // Triggers only while the score is within one point above a threshold. timer2 blocks a
+        // Triggers only while the score is within one point above a threshold. raxTimer blocks a
         // retrigger within one second.
-        if (_UI.point > a && _UI.point < a + 1f && timer2 + 1f < Time.time)
+        if (_UI.point > a && _UI.point < a + 1f && raxTimer + 1f < Time.time)
         {
-            timer2 = Time.time;
+            raxTimer = Time.time;
             _rax.SetBool("IsRax", true);
             // IsRax is cleared one second later, so the animation plays once per threshold.
             Invoke("SetAnim", 1f);

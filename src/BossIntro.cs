@@ -10,7 +10,7 @@ public class BossIntro : MonoBehaviour
     public Animator Wither;
     AudioSource audiosource;
     public AudioClip[] roar;
-    float timmer;
+    float roarTimer;
     // Start is called before the first frame update
     void Start()
     {
@@ -18,7 +18,7 @@ public class BossIntro : MonoBehaviour
         // Both start fully transparent and fade in once the score passes 700.
         BackGroundGrey.color = new Color(0.3f, 0.3f, 0.3f, 0f);
         audiosource = GetComponent<AudioSource>();
-        timmer = Time.time;
+        roarTimer = Time.time;
     }
 
     // Update is called once per frame
@@ -44,9 +44,9 @@ public class BossIntro : MonoBehaviour
             BackGroundGrey.color -= new Color(0f, 0f, 0f, 0.3f * Time.deltaTime);
         }
         // Integer ranges: a roar at least 5 seconds apart, using clip 1 or 2.
-        if (_UI.point > 900f && timmer + Random.Range(5, 9) < Time.time)
+        if (_UI.point > 900f && roarTimer + Random.Range(5, 9) < Time.time)
         {
-            timmer = Time.time;
+            roarTimer = Time.time;
             audiosource.PlayOneShot(roar[Random.Range(1, 3)]);
         }
     }

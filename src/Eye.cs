@@ -27,7 +27,7 @@ public class Eye : MonoBehaviour
     public GameObject _deathsmoke;
     bool canRoar = true;
     public bool isSecondState;
-    EnemyHealth _heath;
+    EnemyHealth _health;
     float dashTimer;
     void Start()
     {
@@ -41,7 +41,7 @@ public class Eye : MonoBehaviour
         isDashStart = true;
         _audiosource.PlayOneShot(Roar);
         Anim = GetComponent<Animator>();
-        _heath = GetComponent<EnemyHealth>();
+        _health = GetComponent<EnemyHealth>();
 
     }
 
@@ -54,7 +54,7 @@ public class Eye : MonoBehaviour
         // Only the first state uses Dash; the second state uses Dash2.
         if(isSecondState==false)
         Dash();
-        if (_heath.Health <100f)
+        if (_health.Health <100f)
         {
             // Entering the second state spawns the smoke once and restarts the dash clock.
             if (!isSecondState)
@@ -72,7 +72,7 @@ public class Eye : MonoBehaviour
         {
             // The lunge interval shrinks with health at 0.02 seconds per point, e.g. 50 health
             // gives a lunge every second.
-            if(Time.time>dashTimer+_heath.Health*0.02f)
+            if(Time.time>dashTimer+_health.Health*0.02f)
             {
                 dashTimer = Time.time;
                 isDash = true;

@@ -7,7 +7,7 @@ public class MeteSummon : MonoBehaviour
 {
     public GameObject _Mete;
     private float timer;
-    private float timmer;
+    private float RandomTime;
     public UII _point;
     public Transform parent;
     public Eye _eye;
@@ -35,10 +35,10 @@ public class MeteSummon : MonoBehaviour
 
     private void Summon()
     {
-        if (timer > timmer)
+        if (timer > RandomTime)
         {
             // Integer Range, so the interval is 3 or 4 seconds.
-            timmer = Random.Range(3, 5);
+            RandomTime = Random.Range(3, 5);
             GameObject mete = Instantiate(_Mete,parent);
             mete.transform.position = new Vector2(Random.Range(-16,4), 8f);
             timer = 0f;

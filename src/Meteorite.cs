@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Meteorite : MonoBehaviour {
     bool canSpeedUp = false;
-    float Timmer = 2f;
+    float SpeedUpDelay = 2f;
     float StartTime;
 
     // Start is called before the first frame update
@@ -15,7 +15,7 @@ public class Meteorite : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if (Timmer + StartTime < Time.time) {
+        if (SpeedUpDelay + StartTime < Time.time) {
             canSpeedUp = true;
         }
         transform.Translate(0f, -(2f) * Time.deltaTime, 0f);

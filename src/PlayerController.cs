@@ -14,13 +14,13 @@ public class PlayerController : MonoBehaviour
     private float jumpbufferTimer;
     public LayerMask groundlayer;
     public float jumpforce = 7f;
-    private AudioSource _audiojump;
+    private AudioSource _audiosource;
     public AudioClip _Death;
     public AudioClip _Hurt;
     public AudioClip _ClipJump;
     public int Health = 4;
     bool isDeath = false;
-    float Timmer;
+    float hurtTimer;
     
     public bool isDash = false;
     private float DashTimer;
@@ -39,8 +39,8 @@ public class PlayerController : MonoBehaviour
     {
         _anim = GetComponent<Animator>();
         _rb = GetComponent<Rigidbody2D>();
-        _audiojump = GetComponent<AudioSource>();
-        Timmer = Time.time;
+        _audiosource = GetComponent<AudioSource>();
+        hurtTimer = Time.time;
         DashTimer = Time.time;
         shiftsoundcan = true;
         jumptimer = Time.time;
@@ -97,7 +97,7 @@ public class PlayerController : MonoBehaviour
             // Horizontal velocity is zeroed here, but Move overwrites it later this frame.
             _rb.velocity = new Vector2(0f, jumpforce);
             jumpbufferTimer = 0f;
-            _audiojump.PlayOneShot(_ClipJump);
+            _audiosource.PlayOneShot(_ClipJump);
         }
         // Any vertical speed over 0.01 shows the jump animation.
         if (_rb.velocity.y > 0.01f || _rb.velocity.y < -0.01)
@@ -114,7 +114,7 @@ public class PlayerController : MonoBehaviour
     }
     void Death() {
         isDeath = true;
-        _audiojump.PlayOneShot(_Death);
+        _audiosource.PlayOneShot(_Death);
         // Slows the world to 5% speed; ThrowCoin and GameReset restore 1.
         Time.timeScale = 0.05f;
     }
@@ -122,12 +122,12 @@ public class PlayerController : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         // Both hit checks share a 1 s cooldown after the last hurt.
-        if (collision.gameObject.tag == "Enemy"&& Time.time > Timmer + 1)
+        if (collision.gameObject.tag == "Enemy"&& Time.time > hurtTimer + 1)
         {
             Hurt();
             
         }
-        if (collision.gameObject.tag == "WitherHead" && Time.time > Timmer + 1)
+        if (collision.gameObject.tag == "WitherHead" && Time.time > hurtTimer + 1)
         {
             Hurt();
         }
@@ -147,11 +147,11 @@ public class PlayerController : MonoBehaviour
             // Cleared then set so a repeated hurt can retrigger the transition.
             _anim.SetBool("IsHurt", false);
             _anim.SetBool("IsHurt", true);
-            _audiojump.PlayOneShot(_Hurt);
+            _audiosource.PlayOneShot(_Hurt);
             _animCamera.SetBool("IsShake", true);
             // Clears hurt and camera shake after 0.5 s.
             Invoke("SetAni", 0.5f);
-            Timmer = Time.time;
+            hurtTimer = Time.time;
         }
         
 
@@ -169,7 +169,7 @@ public class PlayerController : MonoBehaviour
             if (shiftsoundcan)
             {
                 shiftsoundcan = false;
-                _audiojump.PlayOneShot(_shiftsound);
+                _audiosource.PlayOneShot(_shiftsound);
             }
             _rb.velocity = new Vector2(_rb.velocity.x, 0);
             // Gravity is zeroed for the dash and the shown code never restores it.

@@ -10,7 +10,7 @@ public class eyetarget : MonoBehaviour {
     // Start is called before the first frame update
     Transform _player;
     Transform _eyetarget;
-    private bool cansoud = true;
+    private bool canSound = true;
     Vector3 targetRotation;
     private AudioSource audiosource;
     public AudioClip _death;
@@ -31,12 +31,12 @@ public class eyetarget : MonoBehaviour {
         _eyetarget.position = Vector3.Lerp(_eyetarget.position,_player.position,1 * Time.deltaTime);
         transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, targetRotation, 0.4f * Time.deltaTime);
 
-        // Strictly below zero, so a health of exactly 0 never triggers the clip; cansoud keeps it
+        // Strictly below zero, so a health of exactly 0 never triggers the clip; canSound keeps it
         // to one play.
-        if(_enemyheath.Health <0 && cansoud)
+        if(_enemyheath.Health <0 && canSound)
         {
             audiosource.PlayOneShot(_death);
-            cansoud = false;
+            canSound = false;
         }
     }
     private void RandomRotation()
