@@ -18,13 +18,13 @@ public class Meteorite : MonoBehaviour {
         if (SpeedUpDelay + StartTime < Time.time) {
             canSpeedUp = true;
         }
-        transform.Translate(0f, -(2f) * Time.deltaTime, 0f);
+        transform.Translate(0f, -2f * Time.deltaTime, 0f);
         if (canSpeedUp) {
             SpeedUp();
         }
     }
 
     void SpeedUp() {
-        transform.Translate(0f, -(40f) * Time.deltaTime, 0f);
+        transform.Translate(0f, -40f * Time.deltaTime, 0f);
     }
 }

@@ -21,7 +21,7 @@ public class Mountains : MonoBehaviour
                 transform.position = new Vector2(transform.position.x, -2.8f);
             }
         }
-        transform.Translate(-(0.5f * Time.deltaTime), 0f, 0f);
+        transform.Translate(-0.5f * Time.deltaTime, 0f, 0f);
         // Wraps from -43 to 5 to loop the backdrop.
         if (transform.position.x < -43f) {
 

@@ -19,8 +19,7 @@ public class UII : MonoBehaviour {
         if (!first.First) {
             point += 20f * Time.deltaTime;
             // Cast truncates, e.g. 12.9 displays as 12.
-            int intt = (int) point;
-            _text.text = "HI " + intt;
+            _text.text = "HI " + (int) point;
         }
     }
 }
