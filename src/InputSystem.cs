@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plain flag holder; the shown code never sets these flags.
+/// Plain flag holder; no script sets these flags.
 /// </summary>
 public class InputSystem : MonoBehaviour
 {

@@ -142,7 +142,7 @@ public class PlayerController : MonoBehaviour
     {
         if (!isDash)
         {
-            // Dashing grants invulnerability; hits during a dash still count toward nothing.
+            // Dashing grants invulnerability.
             Health--;
             // Cleared then set so a repeated hurt can retrigger the transition.
             _anim.SetBool("IsHurt", false);
@@ -172,7 +172,7 @@ public class PlayerController : MonoBehaviour
                 _audiosource.PlayOneShot(_shiftsound);
             }
             _rb.velocity = new Vector2(_rb.velocity.x, 0);
-            // Gravity is zeroed for the dash and the shown code never restores it.
+            // Gravity is zeroed for the dash; BetterJump sets it again once the dash is over.
             _rb.gravityScale = 0;
             DashTimer = Time.time;
             isDash = true;
