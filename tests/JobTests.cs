@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job in ../shared/jobs.md, played through scenes "Meun" and "Joystick".</summary>
+/// <summary>One test for each thing the game offers a player, played through scenes "Meun" and "Joystick".</summary>
 public class JobTests
 {
     [Fact]
-    public void Job01_SpaceOrAClickStartsTheRun()
+    public void SpaceOrAClickStartsTheRun()
     {
         Game.Load(start: false);
         Game.Do("key Space", "wait 1.1");
@@ -24,7 +24,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_RunJumpAndDash()
+    public void RunJumpAndDash()
     {
         Game.Load(cacti: false);
         Game.Do("down MoveStick 0 0", "drag MoveStick 100 0", "wait 1");
@@ -42,7 +42,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_TheLiftZoneTurnsGravityUp()
+    public void TheLiftZoneTurnsGravityUp()
     {
         Game.Load(cacti: false);
         Rigidbody2D body = Game.Get<Rigidbody2D>("Player");
@@ -59,7 +59,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_AimAndFire()
+    public void AimAndFire()
     {
         Game.Load(cacti: false);
         Game.Do("down GunStick 0 0", "drag GunStick 0 100", "wait 0.5");
@@ -75,7 +75,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_TheWorldScrollsAfterTheStart()
+    public void TheWorldScrollsAfterTheStart()
     {
         Game.Load(start: false);
         Game.Do("wait 1");
@@ -92,7 +92,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_HurtDeathAndContinue()
+    public void HurtDeathAndContinue()
     {
         Game.Load(cacti: false);
         Game.Do("wait 0.5", "call Wither CanAttack", "wait 0.1");
@@ -117,7 +117,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_Meteors()
+    public void Meteors()
     {
         Game.Load(cacti: false);
         Game.Score.point = 301f;
@@ -139,7 +139,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_TheBossArrivesAndAttacks()
+    public void TheBossArrivesAndAttacks()
     {
         Game.Load(cacti: false);
         Game.Score.point = 701f;
@@ -160,7 +160,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_BossHealthAndDeath()
+    public void BossHealthAndDeath()
     {
         Game.Load(cacti: false);
         WitherStormHealth boss = Game.Get<WitherStormHealth>("Wither");
@@ -189,7 +189,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_Tentacles()
+    public void Tentacles()
     {
         Game.Load(cacti: false);
         Game.Score.point = 2951f;
@@ -210,7 +210,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_TheEyeBoss()
+    public void TheEyeBoss()
     {
         Game.Load(cacti: false);
         Game.Score.point = 1801f;
@@ -251,7 +251,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_KunAndTheHeadPowerUp()
+    public void KunAndTheHeadPowerUp()
     {
         Game.Load(cacti: false);
         Game.Score.point = 3301f;
@@ -286,7 +286,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_Yee()
+    public void Yee()
     {
         Game.Load(cacti: false);
         GameObject yee = Engine.Named("Yee");
@@ -310,7 +310,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_Joysticks()
+    public void Joysticks()
     {
         Game.Load("Joystick", start: false);
         Joystick fixedStick = Game.Get<Joystick>("Fixed");
